@@ -40,10 +40,16 @@ namespace WordOut
             // one held by this object.
             Type wps = Type.GetTypeFromProgID("KWps.Application");
             dynamic word = Activator.CreateInstance(wps);
-
-            dynamic doc = word.Documents.Open(wpsFilename, Visible: false);
-            doc.ExportAsFixedFormat(pdfFilename, Microsoft.Office.Interop.Word.WdExportFormat.wdExportFormatPDF);
-            doc.Close();
+            try
+            {
+                dynamic doc = word.Documents.Open(wpsFilename, Visible: false);
+                doc.ExportAsFixedFormat(pdfFilename, Microsoft.Office.Interop.Word.WdExportFormat.wdExportFormatPDF);
+                doc.Close();
+            }
+            finally
+            {
+                word.Quit();
+            }
         }
 
         private void Open(string tempDoc)
@@ -82,13 +88,12 @@ namespace WordOut
             {
                 for (int i = 0; i < arrCopies.Length; i++)
                 {
-                    // Paths that do not exist are skipped silently. If the first entry is skipped,
-                    // no document gets opened and the later steps run against whatever the
-                    // application has active.
+                    // Paths that do not exist are skipped silently. The first file that exists is
+                    // opened and the later ones are appended to it.
                     string copyDoc = Path.GetFullPath(arrCopies[i]);
                     if (File.Exists(copyDoc))
                     {
-                        if (i == 0)
+                        if (this.doc == null)
                         {
                             Open(copyDoc);
 
@@ -126,8 +131,9 @@ namespace WordOut
             }
             finally
             {
-                wps.Quit(ref oMissing, ref oMissing, ref oMissing);
+                wps?.Quit(ref oMissing, ref oMissing, ref oMissing);
                 wps = null;
+                doc = null;
             }
             return iRet;
         }

@@ -27,7 +27,9 @@ public class WpsExpTests
         File.WriteAllText(c, "C");
         string outDoc = Path.Combine(dir, "out.txt");
 
-        Assert.Equal(1, Merge(para, outDoc, a, Path.Combine(dir, "missing.txt"), b, c));
+        string missing = Path.Combine(dir, "missing.txt");
+
+        Assert.Equal(1, Merge(para, outDoc, missing, a, missing, b, c));
         Assert.Equal(expected, File.ReadAllText(outDoc));
     }
 
@@ -39,6 +41,21 @@ public class WpsExpTests
         File.WriteAllText(a, "A");
 
         Assert.Equal(0, Merge(11, Path.Combine(dir, "no", "out.txt"), a));
+    }
+
+    [Fact]
+    public void InsertMergeCalledAgainReturnsZero()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        string a = Path.Combine(dir, "a.txt");
+        File.WriteAllText(a, "A");
+
+        using (var exp = new WpsExp())
+        {
+            exp.wps = new KWps.Application();
+            Assert.Equal(1, exp.InsertMerge(new[] { a }, Path.Combine(dir, "1.txt"), 11));
+            Assert.Equal(0, exp.InsertMerge(new[] { a }, Path.Combine(dir, "2.txt"), 11));
+        }
     }
 
     [Fact]
