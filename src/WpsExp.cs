@@ -103,8 +103,7 @@ namespace WordOut
                             // The caret is moved to the very end of the whole document so each
                             // file is appended after everything merged so far.
                             object unit = Microsoft.Office.Interop.Word.WdUnits.wdStory;
-                            object missing = Missing.Value; 
-                            wps.Selection.EndKey(ref unit, ref missing);
+                            wps.Selection.EndKey(ref unit, ref oMissing);
                             
                             // Digits of para are read independently: tens digit 2 removes one
                             // character at the end of the document before appending, so the next
